@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using Einhugur;
+using Einhugur.Arguments;
+using Einhugur.Forms;
+using Einhugur.Menus;
+using Foundation;
+using AppKit;
+
+
+namespace AppGenerator
+{
+	[Register("AppDelegate")]
+	public class App : Application
+	{	
+		protected override void Opening()
+		{
+			// The menu must be built before the dictionary. Its constructor sets the static
+			// QuitMenuItem used as the key.
+			NSApplication.SharedApplication.MainMenu = new AppMenu("Test");
+			
+			var dic = new Dictionary<MenuItem, EventHandler<MenuEventArgs>>();
+			dic.Add(AppMenu.QuitMenuItem, QuitMenuItem_Action);
+			
+			MenuHandlers = dic;
+		}
+
+		protected override void Opened()
+		{
+			// The main window is created only after the application has opened.
+			new MainWindow().Show();
+		}
+
+		void QuitMenuItem_Action(object sender,EventArgs e)
+		{
+			Quit();
+		}
+
+		static void Main(string[] args)
+		{
+			Init(typeof(App), args);
+		}
+	}
+}

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Valsatia;
+using Einhugur;
 using AppGenerator.CodeGenerators;
 
 namespace AppGenerator
@@ -153,8 +153,8 @@ namespace AppGenerator
             using (var stream = assembly.GetManifestResourceStream(resource))
             {
                 using var reader = new BinaryReader(stream);
-                // ReadBytes stops at the end of the stream, so one call reads the whole resource.
-                var file = reader.ReadBytes(Int32.MaxValue);
+                // One call reads the whole resource, whose length the stream knows.
+                var file = reader.ReadBytes((int)stream.Length);
                 using var writer = new FileStream(targetFile.FullPath, FileMode.Create, FileAccess.Write);
                 writer.Write(file, 0, file.Length);
             }
@@ -366,7 +366,7 @@ namespace AppGenerator
                 // literal text in the generated source.
                 data = data.Replace("{{WindowEvents}}", "");
 
-                data = data.Replace("{{WindowUsing}}", "using Valsatia.Arguments;\n");
+                data = data.Replace("{{WindowUsing}}", "using Einhugur.Arguments;\n");
 
                 var eventsString = "";
                 eventsString += indentString + "private void Button1_Pressed(object sender, EventArgs e)\n";

@@ -163,7 +163,7 @@ namespace AppGenerator.CodeGenerators
 		/// in the same text form this method writes. propertyName must name a public field of
 		/// descriptionType; otherwise GetField returns null and this throws.
 		/// </summary>
-		protected string InsertProperty(Type descriptionType, string propertyName, string value, string tabs, bool isLast)
+		protected string InsertProperty(Type descriptionType, string propertyName, string value, string tabs, bool isLast = false)
 		{
 			var attrs = descriptionType.GetField(propertyName).GetCustomAttributes(typeof(ModelDefaultAttribute), false);
 			if (attrs.Any())
@@ -179,7 +179,7 @@ namespace AppGenerator.CodeGenerators
 			return tabs + "\t" + propertyName + " = \"" + value + "\"" + (isLast ? "" : ",") + "\n";
 		}
 
-		protected string InsertProperty(Type descriptionType, string propertyName, double value, string tabs, bool isLast)
+		protected string InsertProperty(Type descriptionType, string propertyName, double value, string tabs, bool isLast = false)
 		{
 			var attrs = descriptionType.GetField(propertyName).GetCustomAttributes(typeof(ModelDefaultAttribute), false);
 			if (attrs.Any())
@@ -199,7 +199,7 @@ namespace AppGenerator.CodeGenerators
 		/// Unlike the other overloads, a name without a matching field is still written, with no
 		/// default check.
 		/// </summary>
-		protected string InsertProperty(Type descriptionType, string propertyName, bool value, string tabs, bool isLast)
+		protected string InsertProperty(Type descriptionType, string propertyName, bool value, string tabs, bool isLast = false)
 		{
 			var field = descriptionType.GetField(propertyName);
 			if (field != null)
@@ -220,7 +220,7 @@ namespace AppGenerator.CodeGenerators
 			return tabs + "\t" + propertyName + " = " + value.ToString().ToLower() + (isLast ? "" : ",") + "\n";
 		}
 
-		protected string InsertProperty(Type descriptionType, string propertyName, int value, string tabs, bool isLast)
+		protected string InsertProperty(Type descriptionType, string propertyName, int value, string tabs, bool isLast = false)
 		{
 			var attrs = descriptionType.GetField(propertyName).GetCustomAttributes(typeof(ModelDefaultAttribute), false);
 			if (attrs.Any())
@@ -237,7 +237,7 @@ namespace AppGenerator.CodeGenerators
 		/// <summary>
 		/// value is already code text, such as "TextAlignment.Left", and is written without quotes.
 		/// </summary>
-		protected string InsertEnumProperty(Type descriptionType, string propertyName, string value, string tabs, bool isLast)
+		protected string InsertEnumProperty(Type descriptionType, string propertyName, string value, string tabs, bool isLast = false)
 		{
 			var attrs = descriptionType.GetField(propertyName).GetCustomAttributes(typeof(ModelDefaultAttribute), false);
 			if (attrs.Any())
@@ -251,7 +251,7 @@ namespace AppGenerator.CodeGenerators
 			return tabs + "\t" + propertyName + " = " + value + (isLast ? "" : ",") + "\n";
 		}
 
-		protected string InsertColorProperty(Type descriptionType, string propertyName, uint value, string tabs, bool isLast)
+		protected string InsertColorProperty(Type descriptionType, string propertyName, uint value, string tabs, bool isLast = false)
 		{
 			var attrs = descriptionType.GetField(propertyName).GetCustomAttributes(typeof(ModelDefaultAttribute), false);
 			if (attrs.Any())

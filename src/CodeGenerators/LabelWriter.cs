@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Valsatia.Forms;
+using Einhugur.Forms;
 
 namespace AppGenerator.CodeGenerators
 {

@@ -47,6 +47,7 @@ namespace AppGenerator.CodeGenerators
 
 			code += InsertEventSubscriber(description.HasGotFocusEvent, "GotFocus", description, tabs);
 			code += InsertEventSubscriber(description.HasLostFocusEvent, "LostFocus", description, tabs);
+			code += InsertEventSubscriber(description.HasSelectionChangedEvent, "SelectionChanged", description, tabs);
 
 			code += "\n";
 			return code;
@@ -59,9 +60,9 @@ namespace AppGenerator.CodeGenerators
 			string code = "";
 			code += InsertEventImplementation(description.HasGotFocusEvent, "GotFocus", usingClauses, description, tabs);
 			code += InsertEventImplementation(description.HasLostFocusEvent, "LostFocus", usingClauses, description, tabs);
-			// SelectionChanged takes ActionEventArgs and records the Valsatia.Arguments using, which
+			// SelectionChanged takes ActionEventArgs and records the Einhugur.Arguments using, which
 			// is added only once.
-			code += InsertEventImplementation(description.HasSelectionChangedEvent, "SelectionChanged", usingClauses, description, tabs, "ActionEventArgs", "Valsatia.Arguments");
+			code += InsertEventImplementation(description.HasSelectionChangedEvent, "SelectionChanged", usingClauses, description, tabs, "ActionEventArgs", "Einhugur.Arguments");
 
 			return code;
 		}

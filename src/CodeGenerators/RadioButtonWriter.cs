@@ -46,9 +46,9 @@ namespace AppGenerator.CodeGenerators
 			string tabs = BaseTabsInImplementation;
 
 			string code = "";
-			// Action handlers receive ActionEventArgs, which adds the Valsatia.Arguments using at
+			// Action handlers receive ActionEventArgs, which adds the Einhugur.Arguments using at
 			// most once.
-			code += InsertEventImplementation(description.HasActionEvent, "Action", usingClauses, description, tabs, "ActionEventArgs", "Valsatia.Arguments");
+			code += InsertEventImplementation(description.HasActionEvent, "Action", usingClauses, description, tabs, "ActionEventArgs", "Einhugur.Arguments");
 			code += InsertEventImplementation(description.HasGotFocusEvent, "GotFocus", usingClauses, description, tabs);
 			code += InsertEventImplementation(description.HasLostFocusEvent, "LostFocus", usingClauses, description, tabs);
 

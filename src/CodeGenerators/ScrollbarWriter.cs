@@ -50,8 +50,8 @@ namespace AppGenerator.CodeGenerators
 			string tabs = BaseTabsInImplementation;
 
 			string code = "";
-			// The ValueChanged stub takes ActionEventArgs and records the Valsatia.Arguments using.
-			code += InsertEventImplementation(description.HasValueChangedEvent, "ValueChanged", usingClauses, description, tabs, "ActionEventArgs", "Valsatia.Arguments");
+			// The ValueChanged stub takes ActionEventArgs and records the Einhugur.Arguments using.
+			code += InsertEventImplementation(description.HasValueChangedEvent, "ValueChanged", usingClauses, description, tabs, "ActionEventArgs", "Einhugur.Arguments");
 
 			return code;
 		}

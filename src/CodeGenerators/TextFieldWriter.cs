@@ -64,10 +64,10 @@ namespace AppGenerator.CodeGenerators
 			code += InsertEventImplementation(description.HasGotFocusEvent, "GotFocus", usingClauses, description, tabs);
 			code += InsertEventImplementation(description.HasLostFocusEvent, "LostFocus", usingClauses, description, tabs);
 			code += InsertEventImplementation(description.HasTextChangeEvent, "TextChanged", usingClauses, description, tabs);
-			// Key events take KeyEventArgs from Valsatia.Arguments, and the using is added once
+			// Key events take KeyEventArgs from Einhugur.Arguments, and the using is added once
 			// however many key events there are.
-			code += InsertEventImplementation(description.HasKeyDownEvent, "KeyDown", usingClauses, description, tabs, "KeyEventArgs", "Valsatia.Arguments");
-			code += InsertEventImplementation(description.HasKeyUpEvent, "KeyUp", usingClauses, description, tabs, "KeyEventArgs", "Valsatia.Arguments");
+			code += InsertEventImplementation(description.HasKeyDownEvent, "KeyDown", usingClauses, description, tabs, "KeyEventArgs", "Einhugur.Arguments");
+			code += InsertEventImplementation(description.HasKeyUpEvent, "KeyUp", usingClauses, description, tabs, "KeyEventArgs", "Einhugur.Arguments");
 
 
 			return code;

@@ -49,11 +49,11 @@ namespace AppGenerator.CodeGenerators
 			code += InsertEventImplementation(description.HasGotFocusEvent, "GotFocus", usingClauses, description, tabs);
 			code += InsertEventImplementation(description.HasLostFocusEvent, "LostFocus", usingClauses, description, tabs);
 			// Navigation events use UrlEventArgs and errors use NavigationErrorEventArgs, both
-			// from Valsatia.Arguments. The dictionary keeps that using to a single entry across
+			// from Einhugur.Arguments. The dictionary keeps that using to a single entry across
 			// every call that shares it.
-			code += InsertEventImplementation(description.HasNavigationStartedEvent, "NavigationStarted", usingClauses, description, tabs, "UrlEventArgs", "Valsatia.Arguments");
-			code += InsertEventImplementation(description.HasNavigationCompletedEvent, "NavigationCompleted", usingClauses, description, tabs, "UrlEventArgs", "Valsatia.Arguments");
-			code += InsertEventImplementation(description.HasNavigationErrorEvent, "NavigationError", usingClauses, description, tabs, "NavigationErrorEventArgs", "Valsatia.Arguments");
+			code += InsertEventImplementation(description.HasNavigationStartedEvent, "NavigationStarted", usingClauses, description, tabs, "UrlEventArgs", "Einhugur.Arguments");
+			code += InsertEventImplementation(description.HasNavigationCompletedEvent, "NavigationCompleted", usingClauses, description, tabs, "UrlEventArgs", "Einhugur.Arguments");
+			code += InsertEventImplementation(description.HasNavigationErrorEvent, "NavigationError", usingClauses, description, tabs, "NavigationErrorEventArgs", "Einhugur.Arguments");
 
 			return code;
 		}

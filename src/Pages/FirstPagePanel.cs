@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using AppGenerator.Resources;
 using Einhugur;
 using Einhugur.Arguments;
 using Einhugur.Dialogs;
@@ -364,7 +363,7 @@ namespace AppGenerator.Pages
 				Enabled = false
 			};
 
-			return new[] {lblApplicationName, txApplicationName, lblBundleName, txBundleName, lblProjectName, txProjectName, lblDefaultNameSpace, txDefaultNameSpace, lblCodeGeneration, optHelloWorld, optImport, pbtnImportFrom };
+			return new Control[] {lblApplicationName, txApplicationName, lblBundleName, txBundleName, lblProjectName, txProjectName, lblDefaultNameSpace, txDefaultNameSpace, lblCodeGeneration, optHelloWorld, optImport, pbtnImportFrom };
 		}
 
 		bool IPage.Visible

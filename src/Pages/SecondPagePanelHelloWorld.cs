@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using AppGenerator.Experiments.Dialogs;
-using AppGenerator.Resources;
 using Einhugur;
 using Einhugur.Arguments;
 using Einhugur.Dialogs;
@@ -88,7 +87,7 @@ namespace AppGenerator.Pages
 				Text = "Window1"
 			};
 			
-			return new[] { lblMainWindowName, txMainWindowName };
+			return new Control[] { lblMainWindowName, txMainWindowName };
 		}
 
 		bool IPage.Visible

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using AppGenerator.Experiments.Dialogs;
-using AppGenerator.Resources;
 using Einhugur;
 using Einhugur.Arguments;
 using Einhugur.Dialogs;
@@ -100,7 +99,7 @@ namespace AppGenerator.Pages
 			{
 				Caption = "Note that currently this importer only imports the windows and wires up used Window events.\n\nAdditionally the following controls are imported and their used events wired up:\n\nButton, TextField, Canvas, Checkbox, RadioButton, Label, GroupBox, TabControl, ProgressBar" };
 
-			return new[] { lblXojoXmlProjectFile, txXojoXmlProjectFile, btnBrowseForProject, lblNote };
+			return new Control[] { lblXojoXmlProjectFile, txXojoXmlProjectFile, btnBrowseForProject, lblNote };
 		}
 
 		bool IPage.Visible

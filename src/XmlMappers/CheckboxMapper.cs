@@ -1,6 +1,6 @@
 using System;
 using System.Xml;
-using Valsatia.Forms;
+using Einhugur.Forms;
 
 
 namespace AppGenerator.XmlMappers

@@ -1,5 +1,5 @@
 using System.Xml;
-using Valsatia;
+using Einhugur;
 
 namespace AppGenerator.XmlMappers
 {

@@ -52,7 +52,7 @@ namespace AppKit
 	{
 		public static NSOpenPanel OpenPanel => new NSOpenPanel();
 
-		public string Title { get; set; } = "Open";
+		public string Title { get; set; }
 
 		/// <summary>
 		/// Extensions without the dot. Null allows every file.

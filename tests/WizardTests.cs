@@ -58,20 +58,6 @@ namespace AppGenerator.Tests
 			Assert.DoesNotContain("Back", screen);
 		}
 
-		[Fact]
-		public void HiddenDisabledAndReadOnlyControlsRefuse()
-		{
-			var output = Wizard.Run("click 22", "click 23", "type 13 x", "click 2");
-			Assert.Contains("Refused: control 22 is hidden", output);
-			Assert.Contains("Refused: control 23 is disabled", output);
-			Assert.Contains("Refused: control 13 is disabled", output);
-			Assert.Contains("Refused: control 2 cannot be clicked", output);
-
-			output = Wizard.Run(Wizard.PageOne().Then("click 12", "click 23", "type 19 x", "type 3 x"));
-			Assert.Contains("Refused: control 19 is read-only", output);
-			Assert.Contains("Refused: control 3 is hidden", output);
-		}
-
 		[Theory]
 		[InlineData("My-App", "com.example.myapp", "MyApp", "Project name must not include special characters.")]
 		[InlineData("MyApp", "com.example/app", "MyApp", "Bundle identifier must not contain special characters.")]

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace AppGenerator.Tests
@@ -45,10 +46,7 @@ namespace AppGenerator.Tests
 
 		public static string[] Then(this string[] commands, params string[] more)
 		{
-			var all = new string[commands.Length + more.Length];
-			commands.CopyTo(all, 0);
-			more.CopyTo(all, commands.Length);
-			return all;
+			return commands.Concat(more).ToArray();
 		}
 
 		public static string TempFolder()

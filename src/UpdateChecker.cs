@@ -10,7 +10,8 @@ namespace AppGenerator
     /// <summary>
     /// Fetches a JSON document with version and url fields and reports the result through
     /// resultCallBack on the main thread. A newer server version gives (true, version, url). A
-    /// failed request, a non-200 status or malformed JSON gives (false, null, null).
+    /// failed request, a non-200 status, malformed JSON or a missing or non-numeric version gives
+    /// (false, null, null).
     /// </summary>
     public class UpdateChecker
     {
@@ -46,7 +47,7 @@ namespace AppGenerator
 
         /// <summary>
         /// Compares parts from the left. Local 1.2 against server 1.3 is newer, and 1.2 against
-        /// 1.2.1 is newer. 1.2 against 1.2.0 is not newer, nor is 1.2.3 against 1.2.
+        /// 1.2.1 or 1.2.0.1 is newer. 1.2 against 1.2.0 is not newer, nor is 1.2.3 against 1.2.
         /// </summary>
         private bool NewVersionIsNewer(int[] localVersionParts, int[] newVersionParts)
         {
@@ -65,7 +66,7 @@ namespace AppGenerator
                     return true;
                 }
                 if (i != localVersionParts.Length - 1 || newVersionParts.Length <= localVersionParts.Length ||
-                    !(newVersionParts[i+1] > 0)) continue;
+                    !newVersionParts.Skip(i + 1).Any(x => x > 0)) continue;
                 return true;
             }
             return false;
@@ -86,7 +87,8 @@ namespace AppGenerator
                         var document = JsonConvert.DeserializeObject<VersionDocument>(versionString);
                         if (document != null)
                         {
-                            var serverVersionParts = (from x in document.version.Split(".")
+                            // A missing version reads as empty and fails like a non-numeric one.
+                            var serverVersionParts = (from x in (document.version ?? "").Split(".")
                                 select Convert.ToInt32(x)).ToArray();
                             // An equal or older server version returns without calling
                             // resultCallBack.
@@ -99,7 +101,7 @@ namespace AppGenerator
                             }
                         }
                     }
-                    catch (JsonException)
+                    catch (Exception e) when (e is JsonException || e is FormatException)
                     {
                         await MainThread.InvokeOnMainThreadAsync(() =>
                         {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using AppGenerator.CodeGenerators;
@@ -93,6 +94,12 @@ namespace AppGenerator.Tests
 			var field = tabs.Controls.Single();
 			Assert.Equal((12.0, 26.0), (field.Left, field.Top));
 			Assert.Contains(field, window.Controls);
+			// Radio1 comes before its group box Inner, and Inner before its own group box Outer.
+			var second = new ProjectMapper().MapProject(SampleProject).Windows[1];
+			var inner = (GroupBoxDescription)second.Controls.Single(x => x.Name == "Inner");
+			Assert.Equal((11.0, 16.0), (inner.Left, inner.Top));
+			var radio = inner.Controls.Single();
+			Assert.Equal((11.5, 16.0), (radio.Left, radio.Top));
 		}
 
 		[Fact]
@@ -106,7 +113,7 @@ namespace AppGenerator.Tests
 			Assert.True(((PopupButtonDescription)window.Controls.Single(x => x.Name == "Popup1")).HasSelectionChangedEvent);
 			Assert.True(((ButtonDescription)window.Controls.Single(x => x.Name == "OkButton")).HasGotFocusEvent);
 			Assert.True(window.HasOpeningEvent);
-			Assert.True(((ButtonDescription)project.Windows[1].Controls.Single()).HasPressedEvent);
+			Assert.True(((ButtonDescription)project.Windows[1].Controls.Single(x => x.Name == "CloseButton")).HasPressedEvent);
 			Assert.Equal(Einhugur.Forms.CheckBoxState.Mixed, ((CheckboxDescription)window.Controls.Single(x => x.Name == "Check1")).Value);
 			Assert.DoesNotContain(window.Controls, x => x.Name == "List1");
 		}
@@ -131,6 +138,26 @@ namespace AppGenerator.Tests
 			Assert.DoesNotContain("tooltip", creation.ToLower());
 			Assert.DoesNotContain("BackgroundColor", creation);
 			Assert.DoesNotContain("List1", creation + new WindowWriter().GetControlVariables(window));
+		}
+
+		[Fact]
+		public void WritersEscapeTextAndWriteDecimalPointsUnderAnyCulture()
+		{
+			var culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				var creation = new WindowWriter().GetControlCreation(new ProjectMapper().MapProject(SampleProject).Windows[1]);
+				Assert.Contains("Radio1 = new RadioButton(11.5, 16, 80, 20)", creation);
+				Assert.Contains("Caption = \"Say \\\"hi\\\" \\\\o/\",", creation);
+				Assert.Contains("\"Say \\\"hi\\\"\",\n", creation);
+				Assert.Contains("\"C:\\\\\"\n", creation);
+				Assert.Contains("Value = 2.5,", creation);
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]

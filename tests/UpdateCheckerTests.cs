@@ -48,6 +48,8 @@ namespace AppGenerator.Tests
 			Assert.Equal((true, "1.0.1", "u"), Check("1.0", 200, "{\"version\": \"1.0.1\", \"url\": \"u\"}"));
 			Assert.Equal((false, null, null), Check("1.0", 404, "{\"version\": \"2.0\", \"url\": \"u\"}"));
 			Assert.Equal((false, null, null), Check("1.0", 200, "{\"version\": "));
+			Assert.Equal((false, null, null), Check("1.0", 200, "{\"version\": \"2.x\", \"url\": \"u\"}"));
+			Assert.Equal((false, null, null), Check("1.0", 200, "{\"url\": \"u\"}"));
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -113,7 +114,7 @@ namespace AppGenerator.CodeGenerators
 		protected string InsertControlConstructorBegin(ControlDescription description, string tabs)
 		{
 			string code = "";
-			code += tabs + string.Format("{0} = new {1}({2}, {3}, {4}, {5})\n", description.Name, GetControlType(), description.Left, description.Top, description.Width, description.Height);
+			code += tabs + string.Format(CultureInfo.InvariantCulture, "{0} = new {1}({2}, {3}, {4}, {5})\n", description.Name, GetControlType(), description.Left, description.Top, description.Width, description.Height);
 			code += tabs + "{\n";
 
 			return code;
@@ -127,7 +128,7 @@ namespace AppGenerator.CodeGenerators
 		protected string InsertContainerControlConstructorBegin(ControlDescription description, string tabs, string extraTabs)
 		{
 			string code = "";
-			code += tabs + string.Format("{0} = new {1}({2}, {3}, {4}, {5}, () =>\n", description.Name, GetControlType(), description.Left, description.Top, description.Width, description.Height);
+			code += tabs + string.Format(CultureInfo.InvariantCulture, "{0} = new {1}({2}, {3}, {4}, {5}, () =>\n", description.Name, GetControlType(), description.Left, description.Top, description.Width, description.Height);
 			code += tabs + "{\n";
 
 			string implementation = "";
@@ -176,7 +177,7 @@ namespace AppGenerator.CodeGenerators
 
 			// Every line ends with a comma unless isLast is set; object initializers accept a
 			// trailing comma.
-			return tabs + "\t" + propertyName + " = \"" + value + "\"" + (isLast ? "" : ",") + "\n";
+			return tabs + "\t" + propertyName + " = \"" + GeneratorUtils.EscapeString(value) + "\"" + (isLast ? "" : ",") + "\n";
 		}
 
 		protected string InsertProperty(Type descriptionType, string propertyName, double value, string tabs, bool isLast = false)
@@ -186,13 +187,13 @@ namespace AppGenerator.CodeGenerators
 			{
 				// "0.0#" keeps one or two decimals, so 12 becomes "12.0" and 0.5 stays "0.5". A
 				// default stored as "12" would not match "12.0".
-				if (value.ToString("0.0#") == (attrs[0] as ModelDefaultAttribute)?.Value)
+				if (value.ToString("0.0#", CultureInfo.InvariantCulture) == (attrs[0] as ModelDefaultAttribute)?.Value)
 				{
 					return "";
 				}
 			}
 
-			return tabs + "\t" + propertyName + " = " + value.ToString("0.0#") + (isLast ? "" : ",") + "\n";
+			return tabs + "\t" + propertyName + " = " + value.ToString("0.0#", CultureInfo.InvariantCulture) + (isLast ? "" : ",") + "\n";
 		}
 
 		/// <summary>

@@ -37,7 +37,7 @@ namespace AppGenerator.CodeGenerators
 			// with each entry in quotes.
 			code += tabs + "\tItems = new string[]\n";
 			code += tabs + "\t{\n";
-			code += tabs + "\t\t" + String.Join(",\n" + tabs + "\t\t", description.Items.Select(x => "\"" + x + "\"")) + "\n";
+			code += tabs + "\t\t" + String.Join(",\n" + tabs + "\t\t", description.Items.Select(x => "\"" + GeneratorUtils.EscapeString(x) + "\"")) + "\n";
 			code += tabs + "\t},\n";
 			code += InsertProperty(controlType, nameof(description.SelectedIndex), description.SelectedIndex, tabs, false);
 

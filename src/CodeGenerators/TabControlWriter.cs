@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace AppGenerator.CodeGenerators
@@ -36,7 +37,7 @@ namespace AppGenerator.CodeGenerators
 		private string InsertTabControlConstructorBegin(string tabs)
 		{
 			string code = "";
-			code += tabs + string.Format("{0} = new {1}({2}, {3}, {4}, {5}, () =>\n", description.Name, GetControlType(), description.Left, description.Top, description.Width, description.Height);
+			code += tabs + string.Format(CultureInfo.InvariantCulture, "{0} = new {1}({2}, {3}, {4}, {5}, () =>\n", description.Name, GetControlType(), description.Left, description.Top, description.Width, description.Height);
 			code += tabs + "{\n";
 
 			int n = 1;
@@ -68,7 +69,7 @@ namespace AppGenerator.CodeGenerators
 
 				code += tabs + "\t})\n";
 				code += tabs + "\t{\n";
-				code += tabs + "\t\tCaption = \"" + tab.Caption + "\"\n";
+				code += tabs + "\t\tCaption = \"" + GeneratorUtils.EscapeString(tab.Caption) + "\"\n";
 				code += tabs + "\t};\n\n";
 				n++;
 			}
@@ -86,13 +87,13 @@ namespace AppGenerator.CodeGenerators
 		{
 			string tabs = BaseTabsInDesigner + "\t" + extraTabs;
 
-			string code = InsertTabControlConstructorBegin(tabs + extraTabs);
+			string code = InsertTabControlConstructorBegin(tabs);
 
-			code += GetInheritedProperties(description, tabs + extraTabs);
+			code += GetInheritedProperties(description, tabs);
 
-			code += InsertControlConstructorEnd(tabs + extraTabs);
+			code += InsertControlConstructorEnd(tabs);
 
-			code += InsertEventSubscriber(description.HasTabSelectedEvent, "TabSelected", description, tabs + extraTabs);
+			code += InsertEventSubscriber(description.HasTabSelectedEvent, "TabSelected", description, tabs);
 
 			code += "\n";
 			return code;

@@ -108,7 +108,7 @@ namespace AppGenerator.CodeGenerators {
 			result += tabs + "prm.Top = " + window.Top.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "f;\n";
 			result += tabs + "prm.Width = " + window.Width.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "f;\n";
 			result += tabs + "prm.Height = " + window.Height.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "f;\n";
-			result += tabs + "prm.Title = \"" + window.Title + "\";\n";
+			result += tabs + "prm.Title = \"" + GeneratorUtils.EscapeString(window.Title) + "\";\n";
 			// The value is truncated first, so 32000.4 is also left out.
 			if ((int)window.MaxHeight != 32000)
 				result += tabs + "prm.MaxHeight = " + window.MaxHeight.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "f;\n";

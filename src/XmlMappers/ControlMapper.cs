@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Xml;
 
@@ -22,10 +23,10 @@ namespace AppGenerator.XmlMappers
                 case "LockLeft": control.LockLeft = value.ToLower() == "true"; break;
                 case "LockTop": control.LockTop = value.ToLower() == "true"; break;
                 case "LockBottom": control.LockBottom = value.ToLower() == "true"; break;
-                case "Width": control.Width = Convert.ToDouble(value); break;
-                case "Height": control.Height = Convert.ToDouble(value); break;
-                case "Left": control.Left = Convert.ToDouble(value); break;
-                case "Top": control.Top = Convert.ToDouble(value); break;
+                case "Width": control.Width = Convert.ToDouble(value, CultureInfo.InvariantCulture); break;
+                case "Height": control.Height = Convert.ToDouble(value, CultureInfo.InvariantCulture); break;
+                case "Left": control.Left = Convert.ToDouble(value, CultureInfo.InvariantCulture); break;
+                case "Top": control.Top = Convert.ToDouble(value, CultureInfo.InvariantCulture); break;
                 case "InitialParent": control.InitialParent = value;break;
                 // An empty or missing value means panel 0.
                 case "TabPanelIndex" :control.TabPanelIndex = string.IsNullOrEmpty(value) ? 0 : Convert.ToInt32(value); break;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace AppGenerator.XmlMappers
@@ -22,10 +23,10 @@ namespace AppGenerator.XmlMappers
                 // Value and MaxValue are stored as parsed, with no check that Value stays within
                 // range.
                 case "MaximumValue":
-                    progressBarControl.MaxValue = Convert.ToDouble(value);
+                    progressBarControl.MaxValue = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                     break;
                 case "Value":
-                    progressBarControl.Value = Convert.ToDouble(value);
+                    progressBarControl.Value = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                     break;
                 case "Visible":
                     progressBarControl.Visible = value.ToLower() == "true";

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -53,7 +54,8 @@ namespace AppGenerator.XmlMappers
         /// <summary>
         /// Walks up the container chain above a control that has already been placed in its direct
         /// parent, converting its position to be relative to that parent. Each further container's
-        /// origin and inset are subtracted in turn.
+        /// origin and inset are subtracted in turn, as long as the container below it has already
+        /// been placed, since only then is that container's position relative to the next one.
         /// </summary>
         private void AdjustControl(ControlDescription control, ControlDescription current, List<ControlDescription> controls)
         {
@@ -69,7 +71,7 @@ namespace AppGenerator.XmlMappers
 
                 DoSpecialContainerAdjustments(control, parent);
 
-                if (parent.InitialParent != null)
+                if ((controls.FirstOrDefault(x => x.Name == parent.InitialParent) as IContainerControlDescription)?.Controls.Contains(parent) == true)
                 {
                     AdjustControl(control, parent, controls);
                 }
@@ -115,7 +117,7 @@ namespace AppGenerator.XmlMappers
 
                 target.Controls.Add(control);
 
-                if (parent.InitialParent != null)
+                if ((controls.FirstOrDefault(x => x.Name == parent.InitialParent) as IContainerControlDescription)?.Controls.Contains(parent) == true)
                 {
                     AdjustControl(control, parent, controls);
                 }
@@ -252,22 +254,22 @@ namespace AppGenerator.XmlMappers
                     window.Title = value;
                     break;
                 case "MaximumHeight":
-                    window.MaxHeight = Convert.ToDouble(value);
+                    window.MaxHeight = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                     break;
                 case "MaximumWidth":
-                    window.MaxWidth = Convert.ToDouble(value);
+                    window.MaxWidth = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                     break;
                 case "MinimumHeight":
-                    window.MinHeight = Convert.ToDouble(value);
+                    window.MinHeight = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                     break;
                 case "MinimumWidth":
-                    window.MinWidth = Convert.ToDouble(value);
+                    window.MinWidth = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                     break;
                 case "Height":
-                    window.Height = Convert.ToDouble(value);
+                    window.Height = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                     break;
                 case "Width":
-                    window.Width = Convert.ToDouble(value);
+                    window.Width = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                     break;
                 case "HasCloseButton":
                     // Convert.ToBoolean accepts only "true"/"false" in any case and throws

@@ -52,6 +52,15 @@ namespace AppGenerator.XmlMappers
 
         #region Private Methods
         /// <summary>
+        /// True once a control has been added to its container, from which point its position is
+        /// relative to that container.
+        /// </summary>
+        private bool IsPlaced(ControlDescription control, List<ControlDescription> controls)
+        {
+            return (controls.FirstOrDefault(x => x.Name == control.InitialParent) as IContainerControlDescription)?.Controls.Contains(control) == true;
+        }
+
+        /// <summary>
         /// Walks up the container chain above a control that has already been placed in its direct
         /// parent, converting its position to be relative to that parent. Each further container's
         /// origin and inset are subtracted in turn, as long as the container below it has already
@@ -71,7 +80,7 @@ namespace AppGenerator.XmlMappers
 
                 DoSpecialContainerAdjustments(control, parent);
 
-                if ((controls.FirstOrDefault(x => x.Name == parent.InitialParent) as IContainerControlDescription)?.Controls.Contains(parent) == true)
+                if (IsPlaced(parent, controls))
                 {
                     AdjustControl(control, parent, controls);
                 }
@@ -117,7 +126,7 @@ namespace AppGenerator.XmlMappers
 
                 target.Controls.Add(control);
 
-                if ((controls.FirstOrDefault(x => x.Name == parent.InitialParent) as IContainerControlDescription)?.Controls.Contains(parent) == true)
+                if (IsPlaced(parent, controls))
                 {
                     AdjustControl(control, parent, controls);
                 }
